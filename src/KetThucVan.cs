@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class KetThucVan : MonoBehaviour {
     public GameObject nutVanMoi;
-    public PhongChoi phongChoi;
+    public BanChoi phongChoi;
     public NguoiChoi nguoiChoi;
     public May may1;
     public May may2;

@@ -99,13 +99,11 @@ public class KiemTraCa
 			}
 			
 			// Ca J Xuong
-			if (ca2.So < 13) {
+			if (ca2.So == 13) {
 				// Rank 13 has no card above it.
-				if (BanChoi.mangCacBaiDaDanh [(int)ca2.Chat] [(int)ca2.So] > 0) {
-					soCay--;
-				} else {
-					soCay--;
-				}
+				soCay--;
+			} else if (BanChoi.mangCacBaiDaDanh [(int)ca2.Chat] [(int)ca2.So] > 0) {
+				soCay--;
 			}
 		} else {
 			
