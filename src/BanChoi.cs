@@ -209,6 +209,16 @@ public class BanChoi : MonoBehaviour
         }
     }
 
+    void Update()
+    {
+        // Every turn ends by setting isLuotTiep; the next turn starts here while the hand is still on.
+        if (isLuotTiep && !isKetThucVan)
+        {
+            isLuotTiep = false;
+            StartCoroutine(DoiDanh());
+        }
+    }
+
     void Start()
     {
         // This must be set before the first deal so notices already work during the first hand.
@@ -237,8 +247,8 @@ public class BanChoi : MonoBehaviour
             // or less it is kept.
             if (TienCuoc > 50)
             {
-                ThongBao.thongBao.hienThongBao(string.Format(Localization.Get("ThongBao_KhongDuTien"), TienCuoc, ChonCuoc.mucCuocMoi(nguoiChoi.Tien)), 4);
-                TienCuoc = ChonCuoc.mucCuocMoi(nguoiChoi.Tien);
+                ThongBao.thongBao.hienThongBao(string.Format(Localization.Get("ThongBao_KhongDuTien"), TienCuoc, ChonCuoc.mucCuocMoi(TienCuoc)), 4);
+                TienCuoc = ChonCuoc.mucCuocMoi(TienCuoc);
                 PlayerPrefs.SetInt("key_tien_cuoc", TienCuoc);
             }
         }

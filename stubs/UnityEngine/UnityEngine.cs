@@ -70,12 +70,30 @@ namespace UnityEngine
 			return ban;
 		}
 
+		/// <summary>The fields that Unity serializes: public or [SerializeField], and not delegates.</summary>
+		static IEnumerable<FieldInfo> TruongLuu(Type kieu)
+		{
+			for (Type t = kieu; t != null && t != typeof(object); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+						yield return f;
+		}
+
 		static void ChepTruong(object nguon, object dich, Dictionary<Object, Object> map)
 		{
-			for (Type t = nguon.GetType(); t != null && t != typeof(object); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly && !typeof(Delegate).IsAssignableFrom(f.FieldType))
-						f.SetValue(dich, SaoGiaTri(f.GetValue(nguon), map));
+			foreach (FieldInfo f in TruongLuu(nguon.GetType()))
+				f.SetValue(dich, SaoGiaTri(f.GetValue(nguon), map));
+		}
+
+		/// <summary>As a scene file loads: a serialized string, list or array that is null comes out empty.</summary>
+		internal static void LamRong(Component c)
+		{
+			foreach (FieldInfo f in TruongLuu(c.GetType()))
+				if (f.GetValue(c) == null) {
+					if (f.FieldType == typeof(string)) f.SetValue(c, string.Empty);
+					else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+				}
 		}
 
 		static object SaoGiaTri(object v, Dictionary<Object, Object> map)
@@ -584,6 +602,8 @@ namespace UnityEngine.SceneManagement
 			} finally {
 				Engine.dangTai = false;
 			}
+			foreach (GameObject g in Engine.TatCaDoiTuong())
+				foreach (Component c in g.components) Object.LamRong(c);
 			foreach (GameObject g in Engine.goc.ToList()) Engine.Awake(g);
 		}
 	}

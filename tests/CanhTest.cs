@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// Builds the scenes as the start does, on PlayerPrefs of the tests' own, and steps the game clock
+/// instead of waiting. Any error logged by the game fails the test.
+/// </summary>
+public abstract class CanhTest : IDisposable
+{
+	protected List<string> log = new List<string>();
+	List<string> loi = new List<string>();
+	Application.LogCallback ghi;
+
+	protected CanhTest()
+	{
+		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "phom-test-playerprefs.txt");
+		PlayerPrefs.DeleteAll();
+		DungCanh.DangKy();
+		Qua.iSoVan = 0;
+		SanhCho.isHoiDangNhapBangXepHang = false;
+		typeof(SanhCho).GetField("countToShowInterstitialAd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+		Application.daThoat = false;
+		NGUITools.soundVolume = 1;
+		ghi = (s, stackTrace, loai) => (loai == LogType.Log ? log : loi).Add(s);
+		Application.logMessageReceived += ghi;
+	}
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= ghi;
+		Assert.Empty(loi);
+	}
+
+	protected static void Vao(string canh)
+	{
+		SceneManager.LoadScene(canh);
+		Engine.Step(0.05f);
+	}
+
+	protected static T Tim<T>() where T : Component
+	{
+		return Engine.TatCaDoiTuong().Select(g => g.GetComponent<T>()).First(c => c != null);
+	}
+
+	protected static void Nhan(string lenh)
+	{
+		Assert.True(ManHinh.Nhan(lenh), "nothing answers to " + lenh);
+	}
+
+	protected static bool CoNut(string ten)
+	{
+		return ManHinh.Ve().Split('\n').Last().Split(' ').Contains(ten);
+	}
+
+	/// <summary>Steps frames until the condition holds; false when the time runs out first.</summary>
+	protected static bool ChoDen(Func<bool> dieuKien, float toiDa = 60)
+	{
+		for (float het = Time.time + toiDa; Time.time < het; Engine.Step(0.05f))
+			if (dieuKien())
+				return true;
+		return dieuKien();
+	}
+
+	protected static BanChoi Ban { get { return Tim<BanChoi>(); } }
+
+	/// <summary>Gives the player this hand, shown as the deal shows it.</summary>
+	protected static void ChiaChoNguoi(string bai)
+	{
+		Ban.nguoiChoi.lBaiTrenTay = LuatBaiTest.Bai(bai);
+		Ban.nguoiChoi.dsBaiTay.themDsBai(Ban.nguoiChoi.lBaiTrenTay, true);
+	}
+
+	/// <summary>Plays the player's turns with the buttons until the hand ends, discarding the last card.</summary>
+	protected static void ChoiHetVan()
+	{
+		Assert.True(ChoDen(() => {
+			if (Ban.isKetThucVan)
+				return true;
+			foreach (string nut in new[] { "btU", "btHa", "btXong", "btAn", "btBoc" })
+				if (CoNut(nut)) {
+					Nhan(nut);
+					return false;
+				}
+			if (CoNut("btDanh")) {
+				Nhan(Ban.nguoiChoi.dsBaiTay.listBai.Last().toStringNumber());
+				Nhan("btDanh");
+			}
+			return false;
+		}, 600));
+	}
+}
