@@ -73,6 +73,7 @@ public class SanhCho : MonoBehaviour {
 			bannerView.Hide ();
 			loadBannerFb (gameObject);
 		}
+		loadInterAdsFb (gameObject);
 	}
 
 	private void loginGoogle(){

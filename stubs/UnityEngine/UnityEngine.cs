@@ -508,6 +508,8 @@ namespace UnityEngine
 		{
 			trongKhung = true;
 			gio += giay;
+			Input.dangNhan = Input.choNhan;
+			Input.choNhan = new HashSet<KeyCode>();
 			long moc = demHen;
 			while (true) {
 				Hen h = hen.Where(x => x.luc <= gio && x.thuTu < moc).OrderBy(x => x.luc).ThenBy(x => x.thuTu).FirstOrDefault();
@@ -521,8 +523,6 @@ namespace UnityEngine
 			foreach (string buoc in new[] { "Update", "LateUpdate" })
 				foreach (MonoBehaviour mb in ds)
 					if (mb.daStart && mb.enabled && !mb.daHuy && mb.gameObject.activeInHierarchy) Goi(mb, buoc);
-			Input.dangNhan = Input.choNhan;
-			Input.choNhan = new HashSet<KeyCode>();
 			trongKhung = false;
 			SceneManagement.SceneManager.TaiCanhCho();
 		}
