@@ -35,9 +35,10 @@ public class BanChoiTest : CanhTest
 	public void T2_motVongMayBocHoacAnRoiDanh()
 	{
 		BanChoi ban = Ban;
+		ChiaBaiRoi();
 		Nhan(ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
 		Nhan("btDanh");
-		Assert.True(ChoDen(() => CoNut("btBoc")));
+		ChoDen(() => CoNut("btBoc"));
 		May[] may = { ban.may1, ban.may2, ban.may3 };
 		Assert.All(may, m => Assert.Equal(9, m.lBaiTrenTay.Count));
 		Assert.Equal(3, 15 - BanChoi.bobai.soBaiConLai() + may.Sum(m => m.lBaiAn.Count));
@@ -50,13 +51,14 @@ public class BanChoiTest : CanhTest
 	void DenLuotAnCuaNguoi()
 	{
 		BanChoi ban = Ban;
+		ChiaBaiRoi();
 		Nhan(ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
 		Nhan("btDanh");
-		Assert.True(ChoDen(() => ban.nguoiDangDanh == ban.may3 && ban.may3.lBaiTrenTay.Count == 10));
+		ChoDen(() => ban.nguoiDangDanh == ban.may3 && ban.may3.lBaiTrenTay.Count == 10);
 		ban.may3.lBaiTrenTay = LuatBaiTest.Bai("Ab At Ar 6c 7c 8c 2b 5t 9r Qc");
 		ban.may3.lBaiAn = new List<BC>();
 		ChiaChoNguoi("2t 2r 5b 5r 9b 9c Qb Qt Kt");
-		Assert.True(ChoDen(() => CoNut("btBoc")));
+		ChoDen(() => CoNut("btBoc"));
 	}
 
 	[Fact]
@@ -153,7 +155,7 @@ public class BanChoiTest : CanhTest
 		Assert.Equal("A-Bich 2-Ro", Ten(ban.nguoiChoi.lBaiTrenTay.OrderBy(b => b.So)));
 		Nhan("btXong");
 		Assert.False(CoNut("btGui"));
-		Assert.True(ChoDen(() => ban.nguoiDangDanh == ban.may1));
+		ChoDen(() => ban.nguoiDangDanh == ban.may1);
 	}
 
 	[Fact]
@@ -240,9 +242,10 @@ public class BanChoiTest : CanhTest
 	{
 		PlayerPrefs.SetInt("key_dung", 0);
 		NGUITools.soundVolume = 0;
+		ChiaBaiRoi();
 		Nhan(Ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
 		Nhan("btDanh");
-		Assert.True(ChoDen(() => CoNut("btBoc")));
+		ChoDen(() => CoNut("btBoc"));
 		Assert.DoesNotContain("Handheld.Vibrate", log);
 		Assert.DoesNotContain(log, l => l.StartsWith("PlaySound"));
 		PlayerPrefs.SetInt("key_dung", 1);
@@ -250,7 +253,7 @@ public class BanChoiTest : CanhTest
 		Nhan("btBoc");
 		Nhan(Ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
 		Nhan("btDanh");
-		Assert.True(ChoDen(() => CoNut("btBoc")));
+		ChoDen(() => CoNut("btBoc"));
 		Assert.Contains("Handheld.Vibrate", log);
 		Assert.Contains("PlaySound auDanh", log);
 	}
@@ -269,12 +272,13 @@ public class BanChoiTest : CanhTest
 	public void TinhDanh_giuPhom()
 	{
 		BanChoi ban = Ban;
+		ChiaBaiRoi();
 		Nhan(ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
 		Nhan("btDanh");
-		Assert.True(ChoDen(() => ban.nguoiDangDanh == ban.may1 && ban.may1.lBaiTrenTay.Count == 10));
+		ChoDen(() => ban.nguoiDangDanh == ban.may1 && ban.may1.lBaiTrenTay.Count == 10);
 		ban.may1.lBaiTrenTay = LuatBaiTest.Bai("5b 5t 5r 7c 8c 9c 2b Jt Kr 4r");
 		ban.may1.lBaiAn = new List<BC>();
-		Assert.True(ChoDen(() => ban.may1.lBaiTrenTay.Count == 9));
+		ChoDen(() => ban.may1.lBaiTrenTay.Count == 9);
 		Assert.Contains(ban.may1.lBaiDanh.Single().toStringNumber(), new[] { "2-Bich", "J-Tep", "K-Ro", "4-Ro" });
 		Assert.Equal(6, SapXep.SapXepPhomCa(ref ban.may1.lBaiTrenTay, new List<BC>()).SoBaiPhom());
 	}

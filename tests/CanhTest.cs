@@ -58,13 +58,12 @@ public abstract class CanhTest : IDisposable
 		return ManHinh.Ve().Split('\n').Last().Split(' ').Contains(ten);
 	}
 
-	/// <summary>Steps frames until the condition holds; false when the time runs out first.</summary>
-	protected static bool ChoDen(Func<bool> dieuKien, float toiDa = 60)
+	/// <summary>Steps frames until the condition holds; fails, showing the screen, when the time runs out.</summary>
+	protected static void ChoDen(Func<bool> dieuKien, float toiDa = 60)
 	{
-		for (float het = Time.time + toiDa; Time.time < het; Engine.Step(0.05f))
-			if (dieuKien())
-				return true;
-		return dieuKien();
+		for (float het = Time.time + toiDa; Time.time < het && !dieuKien();)
+			Engine.Step(0.05f);
+		Assert.True(dieuKien(), ManHinh.Ve());
 	}
 
 	protected static BanChoi Ban { get { return Tim<BanChoi>(); } }
@@ -76,10 +75,18 @@ public abstract class CanhTest : IDisposable
 		Ban.nguoiChoi.dsBaiTay.themDsBai(Ban.nguoiChoi.lBaiTrenTay, true);
 	}
 
+	/// <summary>Hands that two rounds cannot turn into a win, so that a round comes back to the player.</summary>
+	protected static void ChiaBaiRoi()
+	{
+		foreach (May may in new[] { Ban.may1, Ban.may2, Ban.may3 })
+			may.lBaiTrenTay = LuatBaiTest.Bai("Ab 3t 5r 7c 9b Jt Kr 2c 6b");
+		ChiaChoNguoi("Ab 3t 5r 7c 9b Jt Kr 2c 6b Qr");
+	}
+
 	/// <summary>Plays the player's turns with the buttons until the hand ends, discarding the last card.</summary>
 	protected static void ChoiHetVan()
 	{
-		Assert.True(ChoDen(() => {
+		ChoDen(() => {
 			if (Ban.isKetThucVan)
 				return true;
 			foreach (string nut in new[] { "btU", "btHa", "btXong", "btAn", "btBoc" })
@@ -92,6 +99,6 @@ public abstract class CanhTest : IDisposable
 				Nhan("btDanh");
 			}
 			return false;
-		}, 600));
+		}, 600);
 	}
 }

@@ -130,7 +130,9 @@ public class LuatBaiTest
 		chia.AddRange(bo.lBai(9));
 		Assert.Equal(33, bo.soBaiConLai());
 		Assert.Equal(19, chia.Select(b => b.toStringNumber()).Distinct().Count());
-		Assert.Equal("Q-Co", bo.chia(Bai("Qc")[0]).toStringNumber());
+		// A card asked for by chia comes out of the stock next, wherever it lay.
+		BC cuoi = bo.xemNoc().Last();
+		Assert.Equal(cuoi.toStringNumber(), bo.chia(cuoi.Clone()).toStringNumber());
 		Assert.Equal(32, bo.xemNoc().Count);
 	}
 
