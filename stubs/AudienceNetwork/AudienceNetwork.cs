@@ -16,16 +16,14 @@ namespace AudienceNetwork
 
 		public InterstitialAd(string placementId) { this.placementId = placementId; }
 		public void Register(GameObject gameObject) { }
-		public bool LoadAd()
+		public void LoadAd()
 		{
 			Engine.LenLich(null, null, 0, () => { if (InterstitialAdDidLoad != null) InterstitialAdDidLoad(); });
-			return true;
 		}
-		public bool Show()
+		public void Show()
 		{
 			Debug.Log("Audience Network interstitial shown: " + placementId);
 			if (InterstitialAdWillLogImpression != null) InterstitialAdWillLogImpression();
-			return true;
 		}
 		public void Dispose() { }
 	}
@@ -45,11 +43,7 @@ namespace AudienceNetwork
 		{
 			Engine.LenLich(null, null, 0, () => { if (AdViewDidLoad != null && !daHuy) AdViewDidLoad(); });
 		}
-		public bool Show(double y)
-		{
-			Debug.Log("Audience Network banner shown: " + placementId);
-			return true;
-		}
+		public void Show(double y) { Debug.Log("Audience Network banner shown: " + placementId); }
 		public void Dispose() { daHuy = true; }
 
 		public static implicit operator bool(AdView adView) { return adView != null && !adView.daHuy; }

@@ -19,23 +19,16 @@ namespace GoogleMobileAds.Api
 		public static readonly AdSize SmartBanner = new AdSize();
 	}
 
-	public class AdFailedToLoadEventArgs : EventArgs
-	{
-		public string Message;
-	}
+	public class AdFailedToLoadEventArgs : EventArgs { }
 
 	public class CustomNativeEventArgs : EventArgs { }
 
 	public class BannerView
 	{
 		string adUnitId;
-		public event EventHandler<EventArgs> OnAdLoaded;
 
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.adUnitId = adUnitId; }
-		public void LoadAd(AdRequest request)
-		{
-			Engine.LenLich(null, null, 0, () => { if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty); });
-		}
+		public void LoadAd(AdRequest request) { }
 		public void Show() { Debug.Log("AdMob banner shown: " + adUnitId); }
 		public void Hide() { Debug.Log("AdMob banner hidden: " + adUnitId); }
 	}

@@ -133,7 +133,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return transform_; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelf_; } }
 		public bool activeInHierarchy { get { return activeSelf_ && (transform_.parent == null || transform_.parent.gameObject.activeInHierarchy); } }
 
@@ -212,7 +211,14 @@ namespace UnityEngine
 
 		void TiepTuc(IEnumerator routine)
 		{
-			if (daHuy || !gameObject.activeInHierarchy || !routine.MoveNext()) return;
+			if (daHuy || !gameObject.activeInHierarchy) return;
+			try {
+				if (!routine.MoveNext()) return;
+			} catch (Exception e) {
+				// As in Unity: the error is logged and the routine ends.
+				Debug.LogError(e.ToString());
+				return;
+			}
 			float cho = routine.Current is WaitForSeconds w ? w.giay : 0;
 			Engine.LenLich(this, null, cho, () => TiepTuc(routine));
 		}
@@ -329,8 +335,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random may = new System.Random();
-		public static void InitState(int seed) { may = new System.Random(seed); }
+		static readonly System.Random may = new System.Random();
 		/// <summary>The int form excludes max, the float form includes it.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : may.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)may.NextDouble() * (max - min); }
@@ -381,7 +386,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape, Return, Space }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -429,7 +434,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Ghi(key, value); }
 		public static string GetString(string key, string defaultValue = "") { return Doc().TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { Ghi(key, value); }
-		public static bool HasKey(string key) { return Doc().ContainsKey(key); }
 		public static void DeleteAll() { Doc().Clear(); Ghi("", null); }
 	}
 

@@ -7,8 +7,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad }
-	public enum LoopType { none, loop, pingPong }
+	public enum EaseType { linear }
+	public enum LoopType { none, loop }
 
 	Hashtable args;
 	bool laXoay;
