@@ -36,8 +36,7 @@ public class BanChoiTest : CanhTest
 	{
 		BanChoi ban = Ban;
 		ChiaBaiRoi();
-		Nhan(ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
-		Nhan("btDanh");
+		DanhCayCuoi();
 		ChoDen(() => CoNut("btBoc"));
 		May[] may = { ban.may1, ban.may2, ban.may3 };
 		Assert.All(may, m => Assert.Equal(9, m.lBaiTrenTay.Count));
@@ -52,8 +51,7 @@ public class BanChoiTest : CanhTest
 	{
 		BanChoi ban = Ban;
 		ChiaBaiRoi();
-		Nhan(ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
-		Nhan("btDanh");
+		DanhCayCuoi();
 		ChoDen(() => ban.nguoiDangDanh == ban.may3 && ban.may3.lBaiTrenTay.Count == 10);
 		ban.may3.lBaiTrenTay = LuatBaiTest.Bai("Ab At Ar 6c 7c 8c 2b 5t 9r Qc");
 		ban.may3.lBaiAn = new List<BC>();
@@ -243,16 +241,14 @@ public class BanChoiTest : CanhTest
 		PlayerPrefs.SetInt("key_dung", 0);
 		NGUITools.soundVolume = 0;
 		ChiaBaiRoi();
-		Nhan(Ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
-		Nhan("btDanh");
+		DanhCayCuoi();
 		ChoDen(() => CoNut("btBoc"));
 		Assert.DoesNotContain("Handheld.Vibrate", log);
 		Assert.DoesNotContain(log, l => l.StartsWith("PlaySound"));
 		PlayerPrefs.SetInt("key_dung", 1);
 		NGUITools.soundVolume = 1;
 		Nhan("btBoc");
-		Nhan(Ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
-		Nhan("btDanh");
+		DanhCayCuoi();
 		ChoDen(() => CoNut("btBoc"));
 		Assert.Contains("Handheld.Vibrate", log);
 		Assert.Contains("PlaySound auDanh", log);
@@ -273,8 +269,7 @@ public class BanChoiTest : CanhTest
 	{
 		BanChoi ban = Ban;
 		ChiaBaiRoi();
-		Nhan(ban.nguoiChoi.dsBaiTay.listBai[9].toStringNumber());
-		Nhan("btDanh");
+		DanhCayCuoi();
 		ChoDen(() => ban.nguoiDangDanh == ban.may1 && ban.may1.lBaiTrenTay.Count == 10);
 		ban.may1.lBaiTrenTay = LuatBaiTest.Bai("5b 5t 5r 7c 8c 9c 2b Jt Kr 4r");
 		ban.may1.lBaiAn = new List<BC>();

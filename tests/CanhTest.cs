@@ -83,6 +83,13 @@ public abstract class CanhTest : IDisposable
 		ChiaChoNguoi("Ab 3t 5r 7c 9b Jt Kr 2c 6b Qr");
 	}
 
+	/// <summary>Chooses the last card of the player's hand and discards it.</summary>
+	protected static void DanhCayCuoi()
+	{
+		Nhan(Ban.nguoiChoi.dsBaiTay.listBai.Last().toStringNumber());
+		Nhan("btDanh");
+	}
+
 	/// <summary>Plays the player's turns with the buttons until the hand ends, discarding the last card.</summary>
 	protected static void ChoiHetVan()
 	{
@@ -94,10 +101,8 @@ public abstract class CanhTest : IDisposable
 					Nhan(nut);
 					return false;
 				}
-			if (CoNut("btDanh")) {
-				Nhan(Ban.nguoiChoi.dsBaiTay.listBai.Last().toStringNumber());
-				Nhan("btDanh");
-			}
+			if (CoNut("btDanh"))
+				DanhCayCuoi();
 			return false;
 		}, 600);
 	}
