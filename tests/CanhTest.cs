@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -27,6 +28,9 @@ public abstract class CanhTest : IDisposable
 		typeof(SanhCho).GetField("countToShowInterstitialAd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 		Application.daThoat = false;
 		NGUITools.soundVolume = 1;
+		// English, whatever the machine's language or the last test's choice.
+		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+		Localization.language = "English";
 		ghi = (s, stackTrace, loai) => (loai == LogType.Log ? log : loi).Add(s);
 		Application.logMessageReceived += ghi;
 	}

@@ -145,6 +145,7 @@ public class LuatBaiTest
 		Assert.Equal("$9999", HamVeString.sTien(9999));
 		Assert.Equal("$15k", HamVeString.sTien(15500));
 		Assert.Equal("$2m", HamVeString.sTien(2500000));
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		TextTien tt = new GameObject("tien").AddComponent<TextTien>();
 		tt.text = tt.gameObject.AddComponent<UILabel>();
 		tt.addText(12500);
