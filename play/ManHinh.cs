@@ -30,14 +30,15 @@ public static class ManHinh
 			return;
 		}
 		UILabel nhan = go.GetComponent<UILabel>();
+		string rieng = nhan != null && nhan.text.Length > 0 ? go.name + ": " + nhan.text
+			: go.GetComponent<UISprite>() != null ? go.name : null;
 		int viTri = dong.Count;
-		if (nhan != null && nhan.text.Length > 0)
-			dong.Add(le + go.name + ": " + nhan.text);
-		else if (go.GetComponent<UISprite>() != null)
-			dong.Add(le + go.name);
+		if (rieng != null)
+			dong.Add(le + rieng);
 		foreach (Transform con in go.transform)
 			VeDoiTuong(con.gameObject, le + "  ", dong);
-		if (dong.Count > viTri && (nhan == null || nhan.text.Length == 0) && go.GetComponent<UISprite>() == null)
+		// An object that shows nothing itself heads what its children show.
+		if (rieng == null && dong.Count > viTri)
 			dong.Insert(viTri, le + go.name + ":");
 	}
 
@@ -54,8 +55,12 @@ public static class ManHinh
 			Input.NhanPhim(KeyCode.Escape);
 			return true;
 		}
-		GameObject nut = CacNut().FirstOrDefault(n => n.GetComponentInParent<Bai>() == null && n.name.Equals(lenh, StringComparison.OrdinalIgnoreCase))
-			?? CacNut().FirstOrDefault(n => n.GetComponentInParent<Bai>() != null && n.GetComponentInParent<Bai>().toStringNumber().Equals(lenh, StringComparison.OrdinalIgnoreCase));
+		List<GameObject> cacNut = CacNut().ToList();
+		GameObject nut = cacNut.FirstOrDefault(n => n.GetComponentInParent<Bai>() == null && n.name.Equals(lenh, StringComparison.OrdinalIgnoreCase))
+			?? cacNut.FirstOrDefault(n => {
+				Bai bai = n.GetComponentInParent<Bai>();
+				return bai != null && bai.toStringNumber().Equals(lenh, StringComparison.OrdinalIgnoreCase);
+			});
 		if (nut == null)
 			return false;
 		// As NGUI's camera does: the click goes to every script of the object.
