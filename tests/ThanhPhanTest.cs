@@ -40,14 +40,13 @@ public class ThanhPhanTest
 	public void QuayTron_quayLapLai()
 	{
 		QuayTron quay = new GameObject("quay").AddComponent<QuayTron>();
-		quay.intTocdo = 2;
 		Engine.Step(0.05f);
-		quay.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 90));
-		Engine.Run(2.1f);
-		Assert.Equal(0f, quay.transform.localRotation.eulerAngles.z);
-		quay.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 90));
-		Engine.Run(2.1f);
-		Assert.Equal(0f, quay.transform.localRotation.eulerAngles.z);
-		Assert.NotNull(quay.GetComponent<iTween>());
+		Engine.Run(quay.intTocdo / 2f);
+		Assert.InRange(quay.transform.localRotation.eulerAngles.z, 89f, 91f);
+		Engine.Run(quay.intTocdo / 2f + 0.1f);
+		float z = quay.transform.localRotation.eulerAngles.z;
+		Assert.InRange(z, 1f, 30f);
+		Engine.Step(0.05f);
+		Assert.True(quay.transform.localRotation.eulerAngles.z > z);
 	}
 }

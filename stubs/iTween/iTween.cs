@@ -1,6 +1,7 @@
-// Stand-in for iTween (the Unity tween library), which no registry serves. It does not animate: after
-// "time" seconds on the game clock it sets the end value and calls "oncomplete" on "oncompletetarget"
-// with "oncompleteparams"; LoopType.loop starts it again.
+// Stand-in for iTween (the Unity tween library), which no registry serves. Each frame it sets the object
+// linearly between the value it had when the tween started and the end value; after "time" seconds on the
+// game clock it sets the end value and calls "oncomplete" on "oncompletetarget" with "oncompleteparams";
+// LoopType.loop starts it again from the start value.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -13,6 +14,7 @@ public class iTween : MonoBehaviour
 	Hashtable args;
 	bool laXoay;
 	float batDau;
+	Vector3 tu;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -30,20 +32,21 @@ public class iTween : MonoBehaviour
 		t.args = args;
 		t.laXoay = laXoay;
 		t.batDau = Time.time;
+		t.tu = laXoay ? target.transform.localRotation.eulerAngles : target.transform.position;
 	}
 
 	void Update()
 	{
-		if (Time.time - batDau < (args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f)) return;
-		if (laXoay) {
-			transform.localRotation = Quaternion.Euler((Vector3)args["rotation"]);
-		} else {
-			Vector3 p = args.ContainsKey("position") ? (Vector3)args["position"] : transform.position;
-			if (args.ContainsKey("x")) p.x = Convert.ToSingle(args["x"]);
-			if (args.ContainsKey("y")) p.y = Convert.ToSingle(args["y"]);
-			if (args.ContainsKey("z")) p.z = Convert.ToSingle(args["z"]);
-			transform.position = p;
+		float phan = Math.Min((Time.time - batDau) / (args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f), 1f);
+		Vector3 den = laXoay ? (Vector3)args["rotation"] : args.ContainsKey("position") ? (Vector3)args["position"] : tu;
+		if (!laXoay) {
+			if (args.ContainsKey("x")) den.x = Convert.ToSingle(args["x"]);
+			if (args.ContainsKey("y")) den.y = Convert.ToSingle(args["y"]);
+			if (args.ContainsKey("z")) den.z = Convert.ToSingle(args["z"]);
 		}
+		Vector3 v = new Vector3(tu.x + (den.x - tu.x) * phan, tu.y + (den.y - tu.y) * phan, tu.z + (den.z - tu.z) * phan);
+		if (laXoay) transform.localRotation = Quaternion.Euler(v); else transform.position = v;
+		if (phan < 1f) return;
 		if (args.ContainsKey("looptype") && (LoopType)args["looptype"] == LoopType.loop) batDau = Time.time; else Destroy(this);
 		if (args.ContainsKey("oncomplete")) {
 			GameObject dich = args["oncompletetarget"] as GameObject ?? gameObject;
