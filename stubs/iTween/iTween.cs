@@ -14,7 +14,7 @@ public class iTween : MonoBehaviour
 	Hashtable args;
 	bool laXoay;
 	float batDau;
-	Vector3 tu;
+	Vector3 tu, den;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -33,17 +33,17 @@ public class iTween : MonoBehaviour
 		t.laXoay = laXoay;
 		t.batDau = Time.time;
 		t.tu = laXoay ? target.transform.localRotation.eulerAngles : target.transform.position;
+		t.den = laXoay ? (Vector3)args["rotation"] : args.ContainsKey("position") ? (Vector3)args["position"] : t.tu;
+		if (!laXoay) {
+			if (args.ContainsKey("x")) t.den.x = Convert.ToSingle(args["x"]);
+			if (args.ContainsKey("y")) t.den.y = Convert.ToSingle(args["y"]);
+			if (args.ContainsKey("z")) t.den.z = Convert.ToSingle(args["z"]);
+		}
 	}
 
 	void Update()
 	{
 		float phan = Math.Min((Time.time - batDau) / (args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f), 1f);
-		Vector3 den = laXoay ? (Vector3)args["rotation"] : args.ContainsKey("position") ? (Vector3)args["position"] : tu;
-		if (!laXoay) {
-			if (args.ContainsKey("x")) den.x = Convert.ToSingle(args["x"]);
-			if (args.ContainsKey("y")) den.y = Convert.ToSingle(args["y"]);
-			if (args.ContainsKey("z")) den.z = Convert.ToSingle(args["z"]);
-		}
 		Vector3 v = new Vector3(tu.x + (den.x - tu.x) * phan, tu.y + (den.y - tu.y) * phan, tu.z + (den.z - tu.z) * phan);
 		if (laXoay) transform.localRotation = Quaternion.Euler(v); else transform.position = v;
 		if (phan < 1f) return;
