@@ -36,9 +36,8 @@ public class BoBai
     public void traoBai ()
     {
         for (int i=0; i<danhSachBai.Count; i++) {
-            // The swap target is drawn from the whole deck on every step rather than only the
-            // unshuffled part, and the literal 52 assumes the deck size never changes.
-            int vt = random.Next (52); //Luu vi tri doi
+            // The swap target is drawn from the part not yet shuffled.
+            int vt = random.Next (i, danhSachBai.Count); //Luu vi tri doi
             BC temp = danhSachBai [vt]; //luu the doi
             danhSachBai [vt] = danhSachBai [i]; //cho the troi xuong vi tri doi
             danhSachBai [i] = temp; //cho the doi len vi tri troi

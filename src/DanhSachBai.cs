@@ -191,8 +191,9 @@ public class DanhSachBai : MonoBehaviour {
 	
 	public void loaiBai(Bai _bai)
 	{
-		// Only leaves listBai; listBc and the grid child keep it.
+		// Leaves listBai and listBc; the grid child keeps it.
 		listBai.Remove(_bai);
+		listBc.Remove(_bai);
 		grid.Reposition();
 	}
 	
@@ -200,6 +201,7 @@ public class DanhSachBai : MonoBehaviour {
 		for (int i=0; i<listBai.Count; i++) {
 			// Removes only the first matching card.
 			if (listBai[i].GiongNhau (_card)) {
+				listBc.Remove (listBai[i]);
 				ListBai.Remove (listBai[i]);
 				break;
 			}

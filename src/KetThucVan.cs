@@ -77,7 +77,8 @@ public class KetThucVan : MonoBehaviour {
         if (ketQua.transform.childCount > 0)
         {   
             NGUITools.Destroy(ketQua.transform.GetChild(0).gameObject);
-            NGUITools.Destroy(ketQua.transform.GetChild(0).gameObject);
+            if (ketQua.transform.childCount > 0)
+                NGUITools.Destroy(ketQua.transform.GetChild(0).gameObject);
         }
         if (listNguoiChoi == null)
         {

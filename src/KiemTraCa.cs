@@ -86,7 +86,7 @@ public class KiemTraCa
 		
 		int soCay = 2;
 		
-		if (ca1.Chat != ca2.Chat) {
+		if (ca1.Chat != ca2.Chat || ca2.So - ca1.So > 2) {
 			return  0;
 		}
 		

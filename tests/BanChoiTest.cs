@@ -110,6 +110,8 @@ public class BanChoiTest : CanhTest
 		Assert.Equal("K-Tep", Ten(ban.nguoiChoi.dsBaiDanh.listBai));
 		Assert.Equal(9, ban.nguoiChoi.lBaiTrenTay.Count);
 		Assert.False(CoNut("btDanh"));
+		ban.nguoiChoi.dsBaiTay.sapXepLaiBai();
+		Assert.DoesNotContain("K-Tep", Ten(ban.nguoiChoi.dsBaiTay.listBai));
 		Engine.Run(2.1f);
 		Assert.DoesNotContain("Msg:", ManHinh.Ve());
 	}
@@ -205,6 +207,22 @@ public class BanChoiTest : CanhTest
 		Assert.False(ban.ktVan.gameObject.activeSelf);
 		Assert.Equal(10, ban.nhatVanTruoc.lBaiTrenTay.Count);
 		Assert.Contains("labelQua: 2/10", ManHinh.Ve());
+	}
+
+	[Fact]
+	public void T10_hetVanSauKhiNguoiTraUBaCayAn()
+	{
+		BanChoi ban = Ban;
+		ban.nguoiDanhTruoc = ban.nguoiChoi;
+		ban.may1.lBaiAn = LuatBaiTest.Bai("5b 7c Jt");
+		ban.uRoi(ban.may1);
+		Engine.Run(5.1f);
+		Nhan("nutVanMoi");
+		ChoNgoi[] cho = { ban.nguoiChoi, ban.may1, ban.may2, ban.may3 };
+		int[] tien = cho.Select(c => c.Tien).ToArray();
+		ban.ketThucVan();
+		Assert.Equal(tien.Sum(), cho.Sum(c => c.Tien));
+		Assert.NotEqual(tien, cho.Select(c => c.Tien).ToArray());
 	}
 
 	[Fact]

@@ -111,6 +111,7 @@ public class LuatBaiTest
 		Assert.Equal(1, KiemTraCa.soCayCoTheAn(Bai("Ac 2c")));
 		Assert.Equal(1, KiemTraCa.soCayCoTheAn(Bai("5c 7c")));
 		Assert.Equal(0, KiemTraCa.soCayCoTheAnCaDoc(Bai("5c")[0], Bai("6r")[0]));
+		Assert.Equal(0, KiemTraCa.soCayCoTheAnCaDoc(Bai("3c")[0], Bai("9c")[0]));
 		BanChoi.mangCacBaiDaDanh[BC.CO][3] = 1;
 		BanChoi.mangCacBaiDaDanh[BC.CO][5] = 1;
 		BanChoi.mangCacBaiDaDanh[BC.RO][7] = 1;
