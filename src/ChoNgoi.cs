@@ -198,7 +198,7 @@ public class ChoNgoi : MonoBehaviour
     public virtual void vanMoi ()
     {
 		if(ketQua!=null){
-			HamVeGameObje.RemveAllChild(ketQua);
+			HamVeGameObject.RemoveAllChild(ketQua);
 		}
 		baiBoc = null;
 		lBaiTrenTay = new List<BC>();

@@ -19,7 +19,7 @@ public class ChonCuoc : MonoBehaviour {
     public GameObject go10k;
     public GameObject go100k;
     public GameObject go1m;
-    GameObject goCHon;
+    GameObject goChon;
 
     public UILabel label;
 	// Use this for initialization
@@ -65,9 +65,9 @@ public class ChonCuoc : MonoBehaviour {
         }
       
         // The previous marker is removed before showChon creates a new one.
-        if (goCHon != null)
+        if (goChon != null)
         {
-            NGUITools.Destroy(goCHon );
+            NGUITools.Destroy(goChon );
         }
         int tien = PlayerPrefs.GetInt("key_tien_nguoi_choi", HangSo.SO_TIEN_LUC_DAU);
         label.text = HamVeString.sTien(tien);
@@ -93,25 +93,25 @@ public class ChonCuoc : MonoBehaviour {
         switch (mucCuoc)
         {
             case 50:
-                goCHon = NGUITools.AddChild(go50, pref);
+                goChon = NGUITools.AddChild(go50, pref);
                 break;
             case 100:
-                goCHon = NGUITools.AddChild(go100, pref);
+                goChon = NGUITools.AddChild(go100, pref);
                 break;
             case 500:
-                goCHon = NGUITools.AddChild(go500, pref);
+                goChon = NGUITools.AddChild(go500, pref);
                 break;
             case 1000:
-                goCHon = NGUITools.AddChild(go1k, pref);
+                goChon = NGUITools.AddChild(go1k, pref);
                 break;
             case 10000:
-                goCHon = NGUITools.AddChild(go10k, pref);
+                goChon = NGUITools.AddChild(go10k, pref);
                 break;
             case 100000:
-                goCHon = NGUITools.AddChild(go100k, pref);
+                goChon = NGUITools.AddChild(go100k, pref);
                 break;
             case 1000000:
-                goCHon = NGUITools.AddChild(go1m, pref);
+                goChon = NGUITools.AddChild(go1m, pref);
                 break;
 
         }
@@ -126,8 +126,8 @@ public class ChonCuoc : MonoBehaviour {
         // Same 8x rule as capNhatMucCuoc. Unaffordable choices change nothing.
         if (tien > mucCuoc*8)
         {
-                NGUITools.Destroy(goCHon);
-                goCHon = NGUITools.AddChild(go, pref);
+                NGUITools.Destroy(goChon);
+                goChon = NGUITools.AddChild(go, pref);
                 PlayerPrefs.SetInt("key_tien_cuoc", mucCuoc);
 
         }

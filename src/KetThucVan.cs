@@ -33,7 +33,7 @@ public class KetThucVan : MonoBehaviour {
     public void URoi(ChoNgoi nguoiU)
     {
         nutVanMoi.SetActive(false);
-        HamVeGameObje.RemveAllChild(ketQua);
+        HamVeGameObject.RemoveAllChild(ketQua);
         // Built once. HetVan reorders it in place, so later calls start from the last ranking.
         if (listNguoiChoi == null)
         {
@@ -136,7 +136,7 @@ public class KetThucVan : MonoBehaviour {
     /// <summary>
     /// Ranks outside 0 to 5 get prefabMon.
     /// </summary>
-    GameObject getPrefa(int thuHang)
+    GameObject getPrefab(int thuHang)
     {
         switch (thuHang)
         {
@@ -216,12 +216,12 @@ public class KetThucVan : MonoBehaviour {
     {
         if (choNgoi.isMay)
         {
-            GameObject goTien = NGUITools.AddChild(choNgoi.ketQua, getPrefa(thuHang));
+            GameObject goTien = NGUITools.AddChild(choNgoi.ketQua, getPrefab(thuHang));
             goTien.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
         }
         else
         {
-            NGUITools.AddChild(ketQua, getPrefa(thuHang));
+            NGUITools.AddChild(ketQua, getPrefab(thuHang));
         }
     }
 }

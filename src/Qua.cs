@@ -33,11 +33,11 @@ public class Qua : MonoBehaviour {
             iSoVan = 0;
             labelQua.text = "0/" + iSoVanPhaiChoi;
             nutQUa.gameObject.GetComponent<BoxCollider>().enabled = false;
-            nhanQUa();
+            nhanQua();
         }
 
     }
-    public void nhanQUa()
+    public void nhanQua()
     {
         // Values 0 to 999. 998 and 999 give 10000, 931 to 997 give 5000, and 831 to 930 give 2000.
         // 151 values of 1000 (0 to 150) give the base 100.

@@ -27,8 +27,8 @@ public class SanhCho : MonoBehaviour {
 	private static bool isShowAds = false;
 
 	private static int countToShowInterstitialAd = 0;
-	private bool firstShowInterstitialaAd = false;
-	private bool ALWAY_SHOW_BANNER = false;
+	private bool firstShowInterstitialAd = false;
+	private bool ALWAYS_SHOW_BANNER = false;
 
 	public static ShowToast toast;
 	public static bool isHoiDangNhapBangXepHang = false;

@@ -9,7 +9,7 @@ public class TinhDanh
     /// and guards more cards that could help others. Any exception falls back to discarding the
     /// last card in the hand.
     /// </summary>
-    public static void Danh(May _may, int diemNguoiChoi, int tienCuoc, int topNguoiChoi = 1, int soBaiNGuoiChoi =1)
+    public static void Danh(May _may, int diemNguoiChoi, int tienCuoc, int topNguoiChoi = 1, int soBaiNguoiChoi =1)
     {
         try
         {
@@ -137,7 +137,7 @@ public class TinhDanh
             {
                 danhLung = true;
             }
-            else if(_may.ID == 3 && soBaiNGuoiChoi == 3)
+            else if(_may.ID == 3 && soBaiNguoiChoi == 3)
             {
                 danhLung = true;
             }
@@ -173,7 +173,7 @@ public class TinhDanh
             }
 
             // Overrides every earlier choice, including stake 50.
-            if(soBaiNGuoiChoi == 4)
+            if(soBaiNguoiChoi == 4)
             {
                 danhLung = false;
             }
