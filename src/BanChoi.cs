@@ -155,14 +155,9 @@ public class BanChoi : MonoBehaviour
 
     bool kiemTraAn()
     {
-        Bai _baiAn = null;
-        if (baiCuaTren != null)
+        if (baiCuaTren != null && TinhAn.An(baiCuaTren, nguoiDangDanh, TienCuoc))
         {
-            _baiAn = baiCuaTren;
-        }
-        if (_baiAn != null && TinhAn.An(_baiAn, nguoiDangDanh, TienCuoc))
-        {
-            StartCoroutine((nguoiDangDanh as May).tudongAn(_baiAn));
+            StartCoroutine((nguoiDangDanh as May).tudongAn(baiCuaTren));
             return true;
         }
         return false;

@@ -8,9 +8,7 @@ public class KiemTraCa
 	/// </summary>
 	public static int soCayCoTheAn(List<BC> ca)
 	{
-		int soCay = 0;
-		
-		soCay = 2;
+		int soCay;
 		if (ca [0].So == ca [1].So) {
 			soCay = soCayCoTheAnCaNgang (ca);
 		} else {
@@ -23,7 +21,7 @@ public class KiemTraCa
 		int soCay = 2;
 		// Rank 1..13 maps to index 0..12; each suit that already played this rank takes one off,
 		// so the result runs from 2 down to -2.
-		int chi = ((int)ca [0].So) - 1;
+		int chi = ca [0].So - 1;
 		if (BanChoi.mangCacBaiDaDanh [0] [chi] > 0) {
 			soCay--;
 		}
@@ -94,7 +92,7 @@ public class KiemTraCa
 			// Ca A Len Tu
 			if (ca1.So == 1) {
 				soCay--;
-			} else if (BanChoi.mangCacBaiDaDanh [(int)ca1.Chat] [(int)ca1.So - 2] > 0) {
+			} else if (BanChoi.mangCacBaiDaDanh [ca1.Chat] [ca1.So - 2] > 0) {
 				soCay--;
 			}
 			
@@ -102,7 +100,7 @@ public class KiemTraCa
 			if (ca2.So == 13) {
 				// Rank 13 has no card above it.
 				soCay--;
-			} else if (BanChoi.mangCacBaiDaDanh [(int)ca2.Chat] [(int)ca2.So] > 0) {
+			} else if (BanChoi.mangCacBaiDaDanh [ca2.Chat] [ca2.So] > 0) {
 				soCay--;
 			}
 		} else {
@@ -110,7 +108,7 @@ public class KiemTraCa
 			// Ca Doi A Xuong
 			soCay--;
 			// Gapped pair: index ca1.So is the rank above ca1, e.g. 5 and 7 check the 6.
-			if (BanChoi.mangCacBaiDaDanh [(int)ca1.Chat] [(int)ca1.So] > 0) {
+			if (BanChoi.mangCacBaiDaDanh [ca1.Chat] [ca1.So] > 0) {
 				soCay--;
 			}
 		}

@@ -176,8 +176,7 @@ public class SanhCho : MonoBehaviour {
 	}
 
 	public static void loadInterAds() {
-		string adUnitId = string.Empty;
-		adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+		string adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 		interstitial = new GoogleMobileAds.Api.InterstitialAd (adUnitId);
 		interstitial.LoadAd(new AdRequest.Builder().Build());
 		// Sets isShowAds once the ad has loaded. A failed load leaves the flag unchanged.
@@ -226,8 +225,7 @@ public class SanhCho : MonoBehaviour {
 	}
 
 	public static void loadInterAdsFb(GameObject go) {
-		string adUnitId = string.Empty;
-		adUnitId = "YOUR_AUDIENCE_NETWORK_INTERSTITIAL_PLACEMENT_ID";
+		string adUnitId = "YOUR_AUDIENCE_NETWORK_INTERSTITIAL_PLACEMENT_ID";
 		// Skips loading while an ad from either network is already ready.
 		if (isShowAds || isShowAdsFb) {
 			return;
@@ -257,8 +255,7 @@ public class SanhCho : MonoBehaviour {
 
 	//Facebook banner
 	public static void loadBannerFb(GameObject go) {
-		string adUnitId = string.Empty;
-		adUnitId = "YOUR_AUDIENCE_NETWORK_BANNER_PLACEMENT_ID";
+		string adUnitId = "YOUR_AUDIENCE_NETWORK_BANNER_PLACEMENT_ID";
 		adView = new AudienceNetwork.AdView(adUnitId, AudienceNetwork.AdSize.BANNER_HEIGHT_50);
 		adView.Register(go);
 		// Set delegates to get notified on changes or when the user interacts with the ad.
