@@ -223,7 +223,7 @@ public class BanChoi : MonoBehaviour
         // StartCoroutine runs batDauChoi right away, so the first deal happens before the saved
         // stake is loaded on the next line.
         StartCoroutine(BatDauChoi());
-        TienCuoc = PlayerPrefs.GetInt("key_tien_cuoc", 50);
+        TienCuoc = PlayerPrefs.GetInt("key_tien_cuoc", ChonCuoc.C50);
     }
     public void batDauChoi()
     {
@@ -240,7 +240,7 @@ public class BanChoi : MonoBehaviour
         {
             // The stake is lowered only when the player cannot cover it and it is above 50. At 50
             // or less it is kept.
-            if (TienCuoc > 50)
+            if (TienCuoc > ChonCuoc.C50)
             {
                 ThongBao.thongBao.hienThongBao(string.Format(Localization.Get("ThongBao_KhongDuTien"), TienCuoc, ChonCuoc.mucCuocMoi(TienCuoc)), 4);
                 TienCuoc = ChonCuoc.mucCuocMoi(TienCuoc);

@@ -40,7 +40,7 @@ public class ChoNgoi : MonoBehaviour
         if (isMay) {
             // A computer seat starts with a random 26 to 167 times the stake; with the default
             // stake of 50 that is 1300 to 8350.
-            Tien = UnityEngine.Random.Range (26, 168)*UnityEngine.PlayerPrefs.GetInt("key_tien_cuoc",50); 
+            Tien = UnityEngine.Random.Range (26, 168)*UnityEngine.PlayerPrefs.GetInt("key_tien_cuoc",ChonCuoc.C50); 
         }
         capNhatTien ();
     }

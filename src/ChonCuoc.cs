@@ -34,19 +34,19 @@ public class ChonCuoc : MonoBehaviour {
     {
         switch (mucCuocCu)
         {
-            case 50:
+            case C50:
                 return C50;
-            case 100:
+            case C100:
                 return C50;
-            case 500:
+            case C500:
                 return C100;
-            case 1000:
+            case C1k:
                 return C500;
-            case 10000:
+            case C10k:
                 return C1k;
-            case 100000:
+            case C100k:
                 return C10k;
-            case 1000000:
+            case C1m:
                 return C100k;
         }
         return C50;
@@ -92,25 +92,25 @@ public class ChonCuoc : MonoBehaviour {
     {
         switch (mucCuoc)
         {
-            case 50:
+            case C50:
                 goChon = NGUITools.AddChild(go50, pref);
                 break;
-            case 100:
+            case C100:
                 goChon = NGUITools.AddChild(go100, pref);
                 break;
-            case 500:
+            case C500:
                 goChon = NGUITools.AddChild(go500, pref);
                 break;
-            case 1000:
+            case C1k:
                 goChon = NGUITools.AddChild(go1k, pref);
                 break;
-            case 10000:
+            case C10k:
                 goChon = NGUITools.AddChild(go10k, pref);
                 break;
-            case 100000:
+            case C100k:
                 goChon = NGUITools.AddChild(go100k, pref);
                 break;
-            case 1000000:
+            case C1m:
                 goChon = NGUITools.AddChild(go1m, pref);
                 break;
 

@@ -90,14 +90,14 @@ public class KiemTraCa
 		
 		if (ca1.So == ca2.So - 1) {
 			// Ca A Len Tu
-			if (ca1.So == 1) {
+			if (ca1.So == BC.AT) {
 				soCay--;
 			} else if (BanChoi.mangCacBaiDaDanh [ca1.Chat] [ca1.So - 2] > 0) {
 				soCay--;
 			}
 			
 			// Ca J Xuong
-			if (ca2.So == 13) {
+			if (ca2.So == BC.K) {
 				// Rank 13 has no card above it.
 				soCay--;
 			} else if (BanChoi.mangCacBaiDaDanh [ca2.Chat] [ca2.So] > 0) {

@@ -8,8 +8,8 @@ public class May : ChoNgoi
 	{
 		// A computer player that can no longer cover the stake is topped up with a random 68 to
 		// 167 times the stake.
-		if (Tien <= UnityEngine.PlayerPrefs.GetInt ("key_tien_cuoc", 50)) {
-			Tien = UnityEngine.Random.Range (68, 168) * UnityEngine.PlayerPrefs.GetInt ("key_tien_cuoc", 50);
+		if (Tien <= UnityEngine.PlayerPrefs.GetInt ("key_tien_cuoc", ChonCuoc.C50)) {
+			Tien = UnityEngine.Random.Range (68, 168) * UnityEngine.PlayerPrefs.GetInt ("key_tien_cuoc", ChonCuoc.C50);
 		}
 		base.vanMoi ();
 		// Runs after base.vanMoi because the base reset does not clear dsBaiAn.

@@ -11,9 +11,9 @@ public class TinhAn
         bool tinhMayAn = true;
         // At stakes of 50 and 100, computer players take only 80% or 90% of the time; at any other
         // stake they always take.
-        if (tienCuoc == 50)
+        if (tienCuoc == ChonCuoc.C50)
             tinhMayAn = Random.Range (0, 10) < 8;
-        if (tienCuoc == 100)
+        if (tienCuoc == ChonCuoc.C100)
             tinhMayAn = Random.Range (0, 10) < 9;
 
         bool anUT = true;

@@ -18,11 +18,11 @@ public class TinhDanh
             // Below that an empty list is passed instead.
             if (_may.lBaiTrenTay.Count >= 9)
             {
-                phom = SapXep.SapXepPhomCa(ref _may.lBaiTrenTay, _may.lBaiAn, tienCuoc > 100);
+                phom = SapXep.SapXepPhomCa(ref _may.lBaiTrenTay, _may.lBaiAn, tienCuoc > ChonCuoc.C100);
             }
             else
             {
-                phom = SapXep.SapXepPhomCa(ref _may.lBaiTrenTay, new List<BC>(), tienCuoc > 100);
+                phom = SapXep.SapXepPhomCa(ref _may.lBaiTrenTay, new List<BC>(), tienCuoc > ChonCuoc.C100);
             }
             int soBaiPhom = phom.SoBaiPhom();
             // Cards from index soBaiPhom onward lie outside the arranged sets. If a taken card is
@@ -44,7 +44,7 @@ public class TinhDanh
             {
                 HamVeMang.ThemBaiVaoList(ref listDanh, phom.getListCa());
             }
-            else if (tienCuoc > 500)
+            else if (tienCuoc > ChonCuoc.C500)
             {
                 List<BC> boBai;
                 int slThe = 0;
@@ -79,7 +79,7 @@ public class TinhDanh
 
                 // Above 1000, drop candidates that soCayCoTheAnCaDoc matches against any caNgang
                 // card. If that removes everything, the dropped cards become the only candidates.
-                if (tienCuoc > 1000)
+                if (tienCuoc > ChonCuoc.C1k)
                 {
                     if (listDanh.Count > 1)
                     {
@@ -133,7 +133,7 @@ public class TinhDanh
             SapXep.SapXepTuNhoDenTo(ref listDanh);
             bool danhLung = false;
 
-            if (tienCuoc == 50)
+            if (tienCuoc == ChonCuoc.C50)
             {
                 danhLung = true;
             }
@@ -144,23 +144,23 @@ public class TinhDanh
             else
             {
                 int costPer = 10;
-                if(tienCuoc == 100)
+                if(tienCuoc == ChonCuoc.C100)
                 {
                     costPer = 3;
                 }
-                if (tienCuoc == 500)
+                if (tienCuoc == ChonCuoc.C500)
                 {
                     costPer = 4;
                 }
-                if (tienCuoc == 1000)
+                if (tienCuoc == ChonCuoc.C1k)
                 {
                     costPer = 5;
                 }
-                if (tienCuoc == 10000)
+                if (tienCuoc == ChonCuoc.C10k)
                 {
                     costPer = 6;
                 }
-                if (tienCuoc == 100000)
+                if (tienCuoc == ChonCuoc.C100k)
                 {
                     costPer = 7;
                 }
@@ -248,24 +248,24 @@ public class TinhDanh
         {
             chiSo += 1;
         }
-        if (card.So > 1)
+        if (card.So > BC.AT)
         {
             if (mangBaiBiet[card.Chat][card.So - 2] >= 1)
             {
                 chiSo += 1;
 
-            }else if (card.So > 2 && mangBaiBiet[card.Chat][card.So - 3] >= 1)
+            }else if (card.So > BC.HAI && mangBaiBiet[card.Chat][card.So - 3] >= 1)
             {
                 chiSo += 0.5f;
             }
         }
-        if(card.So < 13)
+        if(card.So < BC.K)
         {
             if (mangBaiBiet[card.Chat][card.So] >= 1)
             {
                 chiSo += 1;
 
-            }else if (card.So < 12)
+            }else if (card.So < BC.Q)
             {
                 if (mangBaiBiet[card.Chat][card.So +1] >= 1)
                 {
