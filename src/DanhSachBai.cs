@@ -106,14 +106,14 @@ public class DanhSachBai : MonoBehaviour {
 		themDsBai (value);
 	}
 	
-	public void themBai(Bai _bai, bool isUpdateDept = false) {
+	public void themBai(Bai _bai, bool isUpdateDepth = false) {
 		_bai.transform.localScale = new Vector2 (SCALE, SCALE);
 		listBai.Add (_bai);
 		listBc.Add (_bai);
 		// Cards start marked only if isCayAn; moList marks them all.
 		_bai.DanhDau = _bai.isCayAn ;
 		grid.AddChild(_bai.transform);
-		if (isUpdateDept) {			
+		if (isUpdateDepth) {			
 			capNhatDepth();
 		}
 	}

@@ -100,7 +100,7 @@ public class SanhCho : MonoBehaviour {
 		}
 	}
 
-	public void showLeadBoad(){
+	public void showLeaderboard(){
 		Debug.Log ("bang xep hang click");
 		// Signs in first if needed. The leaderboard opens only if that sign-in succeeds.
 		if (Social.localUser.authenticated) {
@@ -153,7 +153,7 @@ public class SanhCho : MonoBehaviour {
 	}
 
 	public void onClickXepHang(){
-		showLeadBoad ();
+		showLeaderboard ();
 	}
 	public void onClickXoaDulieu(){
 		PlayerPrefs.DeleteAll ();
